@@ -14,11 +14,10 @@ public static class ErrorLog
     /// </summary>
     public static void Kaydet(Exception ex, ErrorDbType et, int num = 0)
     {
-        // Computed outside the try, so a failure here does reach the caller.
-        string dosyaadi = DateTime.Today.ToString("dd.MM.yyyy") + ".log";
-        string dosyayolu = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\ErrorLogs";
         try
         {
+            string dosyaadi = DateTime.Today.ToString("dd.MM.yyyy") + ".log";
+            string dosyayolu = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\ErrorLogs";
             string ek = "";
             switch (et)
             {
