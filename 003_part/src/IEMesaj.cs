@@ -23,7 +23,7 @@ public class IEMesaj
         // Keeps at least a 10 px margin inside the form: a 200 px client width turns 276 into 190.
         Width = Width + 10 > frm.ClientSize.Width ? frm.ClientSize.Width - 10 : Width;
         Height = Height + 10 > frm.ClientSize.Height ? frm.ClientSize.Height - 10 : Height;
-        pnlMesaj.Location = location != null ? (Point)location : new Point(frm.ClientSize.Width / 2 - Width / 2, frm.Height / 2 - Height / 2);
+        pnlMesaj.Location = location != null ? (Point)location : new Point(frm.ClientSize.Width / 2 - Width / 2, frm.ClientSize.Height / 2 - Height / 2);
         pnlMesaj.Name = "pnlMesaj";
         pnlMesaj.Size = new System.Drawing.Size(Width, Height);
         pnlMesaj.Visible = false;
@@ -118,6 +118,14 @@ public class IEMesaj
     //Synchronize control
     private static void SynchronizedInvoke(System.ComponentModel.ISynchronizeInvoke sync, Action action)
     {
+        // Mono answers InvokeRequired only for a control whose own handle exists, and the hidden
+        // panel has none, so its form is asked.
+        Control control = sync as Control;
+        if (control != null && control.TopLevelControl != null)
+        {
+            sync = control.TopLevelControl;
+        }
+
         // If the invoke is not required, then invoke here and get out.
         if (!sync.InvokeRequired)
         {
