@@ -30,20 +30,15 @@ int GetPrivateProfileStringA(const char *section, const char *key, const char *d
     char *sonuc = deger(section, key, file);
     const char *kaynak = sonuc ? sonuc : (def ? def : "");
     int n = strlen(kaynak), sayi = 0, i;
-    if (size <= 0)
-        n = 0;
-    else if (n > size - 1)
+    if (n > size - 1)
     {
         n = size - 1;
         /* Whole characters only: never stop inside a UTF-8 sequence. */
         while (n > 0 && (kaynak[n] & 0xC0) == 0x80)
             n--;
     }
-    if (size > 0)
-    {
-        memcpy(buf, kaynak, n);
-        buf[n] = '\0';
-    }
+    memcpy(buf, kaynak, n);
+    buf[n] = '\0';
     /* Counts UTF-16 characters, as the managed string that Mono builds from buf holds them. */
     for (i = 0; i < n; i++)
     {
