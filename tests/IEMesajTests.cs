@@ -31,10 +31,14 @@ public class IEMesajTests
             Assert.Equal("Kaydedildi", lbl.Text);
             Assert.Equal(Color.Black, lbl.ForeColor);
             Assert.True(lbl.Font.Bold);
+            Font ilkFont = lbl.Font;
 
             mesaj.MesajGoster("Hata", Color.Red);
             Assert.Equal(Color.Red, lbl.ForeColor);
             Assert.False(lbl.Font.Bold);
+            // The replaced font is freed; the form's font, which the label first inherited, is not.
+            Assert.Throws<System.ArgumentException>(() => ilkFont.GetHeight());
+            Assert.True(frm.Font.GetHeight() > 0);
 
             mesaj.MesajGoster();
             Assert.False(pnl.Visible);

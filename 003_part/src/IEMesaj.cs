@@ -93,7 +93,16 @@ public class IEMesaj
         SynchronizedInvoke(lblMesaj, () => lblMesaj.Text = Mesaj);
         SynchronizedInvoke(lblMesaj, () => lblMesaj.ForeColor = System.Drawing.Color.Black);
         // Builds the new font from the current one, so only the bold style changes.
-        SynchronizedInvoke(lblMesaj, () => lblMesaj.Font = new System.Drawing.Font(lblMesaj.Font, Bold ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular));
+        SynchronizedInvoke(lblMesaj, () =>
+        {
+            System.Drawing.Font eskiFont = lblMesaj.Font;
+            lblMesaj.Font = new System.Drawing.Font(eskiFont, Bold ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
+            // Frees the replaced font once the label lets it go, unless it is the panel's, which the label only inherited.
+            if (lblMesaj.Font != eskiFont && eskiFont != pnlMesaj.Font)
+            {
+                eskiFont.Dispose();
+            }
+        });
         SynchronizedInvoke(pnlMesaj, () => pnlMesaj.Visible = true);
         // Pumps pending messages so the panel paints now, even if the caller goes on with long
         // work on the UI thread.
@@ -104,7 +113,16 @@ public class IEMesaj
     {
         SynchronizedInvoke(lblMesaj, () => lblMesaj.Text = Mesaj);
         SynchronizedInvoke(lblMesaj, () => lblMesaj.ForeColor = Renk);
-        SynchronizedInvoke(lblMesaj, () => lblMesaj.Font = new System.Drawing.Font(lblMesaj.Font, Bold ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular));
+        SynchronizedInvoke(lblMesaj, () =>
+        {
+            System.Drawing.Font eskiFont = lblMesaj.Font;
+            lblMesaj.Font = new System.Drawing.Font(eskiFont, Bold ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
+            // Frees the replaced font once the label lets it go, unless it is the panel's, which the label only inherited.
+            if (lblMesaj.Font != eskiFont && eskiFont != pnlMesaj.Font)
+            {
+                eskiFont.Dispose();
+            }
+        });
         SynchronizedInvoke(pnlMesaj, () => pnlMesaj.Visible = true);
         Application.DoEvents();
         if (BeklemeSure > 0)
