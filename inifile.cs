@@ -37,7 +37,7 @@ public class inifile
 
     [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileIntA")]
     private static extern int GetPrivateProfileInt(
-        string IpApplicationName,
+        string lpApplicationName,
         string lpKeyName,
         int nDefault,
         string lpFileName);
