@@ -92,13 +92,9 @@ public class inifile
     // Retrieve a Int from the ini file
     public static int GetirSayi(string Section, string Key, int Default)
     {
-        int iReturn;
-
         // Gives Default only when the key is missing; a value that is present but not numeric is
         // read by Windows' own integer parsing.
-        iReturn = GetPrivateProfileInt(Section, Key, Default, strFilename);
-
-        return iReturn;
+        return GetPrivateProfileInt(Section, Key, Default, strFilename);
     }
 
     // store a string to the ini file
